@@ -72,6 +72,14 @@ namespace Jakob_Lorber_Suchdatenbank
             Close();
         }
 
+
+        /// <summary>
+        /// Button Kopieren
+        /// </summary>
+        private void copyText_Click(object sender, EventArgs e) {
+            Clipboard.SetText(rtb.Text);
+        }
+
       
         /// <summary>
         /// Button Über 

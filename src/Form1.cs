@@ -186,13 +186,13 @@ namespace Jakob_Lorber_Suchdatenbank
 
             statlab.Text = "Loading books...";
 
-            if (!File.Exists("data\\databooks"))
+            if (!File.Exists("data/databooks"))
             {
                 MessageBox.Show("File 'databooks' not found");
                 return true;
             }
 
-            FileLoadBookRe = new FileStream("data\\databooks", FileMode.Open);
+            FileLoadBookRe = new FileStream("data/databooks", FileMode.Open);
             FileStreamBookDB = new StreamReader(FileLoadBookRe);
 
             while (FileStreamBookDB.Peek() != -1)
@@ -267,13 +267,13 @@ namespace Jakob_Lorber_Suchdatenbank
 
             statlab.Text = "Loading database...";
 
-            if (!File.Exists("data\\database"))
+            if (!File.Exists("data/database"))
             {
                 MessageBox.Show("File 'database' not found");
                 return true;
             }
 
-            FileLoadDB = new FileStream("data\\database", FileMode.Open);
+            FileLoadDB = new FileStream("data/database", FileMode.Open);
             FileStreamDB = new StreamReader(FileLoadDB);
 
             while (FileStreamDB.Peek() != -1)
@@ -347,13 +347,13 @@ namespace Jakob_Lorber_Suchdatenbank
 
             statlab.Text = "Loading abbreviations...";
 
-            if (!File.Exists("data\\datasearch"))
+            if (!File.Exists("data/datasearch"))
             {
                 MessageBox.Show("File 'datasearch' not found");
                 return true;
             }
 
-            FileLoadA = new FileStream("data\\datasearch", FileMode.Open);
+            FileLoadA = new FileStream("data/datasearch", FileMode.Open);
             FileStreamA = new StreamReader(FileLoadA);
 
             while (FileStreamA.Peek() != -1)
@@ -412,12 +412,12 @@ namespace Jakob_Lorber_Suchdatenbank
             string[] inrow = new string[1];
             string[] txt = new string[50];
 
-            if (!File.Exists("data\\datatrans"))
+            if (!File.Exists("data/datatrans"))
             {
                 return;
             }
 
-            FileLoadA = new FileStream("data\\datatrans", FileMode.Open);
+            FileLoadA = new FileStream("data/datatrans", FileMode.Open);
             FileStreamA = new StreamReader(FileLoadA);
 
             int i = 0;
@@ -720,9 +720,9 @@ namespace Jakob_Lorber_Suchdatenbank
             }
             if (txtboxmodus == 2)
             {
-                // Start of the last page. Example: 47 hits give 47 - 7 = 40, so hits 40 to 46 are
-                // shown.
-                offset = treffer - treffer % 20;
+                // Start of the last page that has hits. Example: 47 hits give 46 - 6 = 40, so hits
+                // 40 to 46 are shown; 40 hits give 39 - 19 = 20, so hits 20 to 39 are shown.
+                offset = (treffer - 1) - (treffer - 1) % 20;
                 su_begriff(offset);
             }
         }
@@ -2290,6 +2290,8 @@ namespace Jakob_Lorber_Suchdatenbank
             this.rtb.TabStop = false;
             this.rtb.Text = "";
             this.rtb.DoubleClick += new System.EventHandler(this.richTextBox1_DoubleClick);
+            this.rtb.Click += new System.EventHandler(this.richTextBox1_Click);
+            this.rtb.GotFocus += new System.EventHandler(this.richTextBox1_Cursorweg);
             // 
             // cmdbook
             // 

@@ -62,5 +62,13 @@ namespace Jakob_Lorber_Suchdatenbank
             Close();
         }
 
+
+        /// <summary>
+        /// Button Kopieren
+        /// </summary>
+        private void copyText_Click(object sender, EventArgs e) {
+            Clipboard.SetText(rtb.Text);
+        }
+
     }
 }
