@@ -165,7 +165,7 @@ namespace Jakob_Lorber_Suchdatenbank.Tests
             Assert.Equal(new[] { true, true, true, true }, new[] { Enabled("cmdup"), Enabled("cmdupmax"), Enabled("cmddown"), Enabled("cmddownmax") });
             Press("cmddownmax");
             Assert.Equal("41 Treffer (40-41)", Title);
-            Assert.Single(Lines.Where(l => l.StartsWith("[")));
+            Assert.Single(Lines, l => l.StartsWith("["));
             Assert.Equal(new[] { true, true, false, false }, new[] { Enabled("cmdup"), Enabled("cmdupmax"), Enabled("cmddown"), Enabled("cmddownmax") });
             Press("cmdup");
             Assert.Equal("41 Treffer (20-40)", Title);
