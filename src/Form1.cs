@@ -1453,7 +1453,7 @@ namespace Jakob_Lorber_Suchdatenbank
                 // sorted longest first.
                 if (sumarker[p + oc] == '|')
                 {
-                    p = p + filter.Length + oc;
+                    p = p + filter.Length;
                 }
                 else
                 {
@@ -1461,14 +1461,14 @@ namespace Jakob_Lorber_Suchdatenbank
                     sumarker = sumarker.Insert(p + oc, "|");
 
                     // Example: s "und gott sprach", filter "gott". p is 4, so the first marker
-                    // goes at 4. p then becomes 4+4+1 = 9, the second marker goes at 9, and the
-                    // result is "und |gott| sprach" with oc 2.
+                    // goes at 4. p then becomes 4+4 = 8, the second marker goes at p+oc = 9, and
+                    // the result is "und |gott| sprach" with oc 2.
                     int y1 = p + oc;
                     oc++;
-                    p = p + filter.Length + oc;
-                    sutext = sutext.Insert(p, "|");
-                    sumarker = sumarker.Insert(p, "|");
-                    int y2 = p;
+                    p = p + filter.Length;
+                    sutext = sutext.Insert(p + oc, "|");
+                    sumarker = sumarker.Insert(p + oc, "|");
+                    int y2 = p + oc;
                     oc++;
 
                     // Fills positions y1..y2 (both markers and the word between them) with '|' in

@@ -283,10 +283,14 @@ namespace Jakob_Lorber_Suchdatenbank.Tests
         [Fact]
         public void HitMarkingTakesLongestWordFirst()
         {
+            Func<string> marked = () => (string)typeof(Form1).GetField("anzeige", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Search("Licht Sonnenlicht");
-            string marked = (string)typeof(Form1).GetField("anzeige", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            Assert.Contains("deren |Licht| weit", marked);
-            Assert.Contains("Das |Sonnenlicht| fällt", marked);
+            Assert.Contains("deren |Licht| weit", marked());
+            Assert.Contains("Das |Sonnenlicht| fällt", marked());
+
+            // Each hit is marked, however close it stands behind the last one.
+            Search("heilig");
+            Assert.Contains("heim: |heilig|, |heilig|, |heilig|. Niemand", marked());
         }
 
         [Fact]
