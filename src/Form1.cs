@@ -203,6 +203,7 @@ namespace Jakob_Lorber_Suchdatenbank
 
                 if (inrow.Length != 6)
                 {
+                    FileStreamBookDB.Close();
                     MessageBox.Show("File 'databooks' not valid (not 6 fields per row).");
                     return true;
                 }
@@ -218,6 +219,7 @@ namespace Jakob_Lorber_Suchdatenbank
                 }
                 catch
                 {
+                    FileStreamBookDB.Close();
                     MessageBox.Show("File 'databooks' not valid. Conversion error: string (ref), string (name), string (description), byte (structure), string (start), byte (volumes) per row needed.");
                     return true;
                 }
@@ -286,6 +288,7 @@ namespace Jakob_Lorber_Suchdatenbank
                 // relies on this by using '|' as its marker.
                 if (inrow.Length != 6)
                 {
+                    FileStreamDB.Close();
                     MessageBox.Show("File 'database' not valid (not 6 fields per row).");
                     return true;
                 }
@@ -301,6 +304,7 @@ namespace Jakob_Lorber_Suchdatenbank
                 }
                 catch
                 {
+                    FileStreamDB.Close();
                     MessageBox.Show("File 'database' not valid. Conversion error: string (ref), byte (volume), string (chapter), int16 (paragraph), byte (title), string (text) per row needed.");
                     return true;
                 }
@@ -364,6 +368,7 @@ namespace Jakob_Lorber_Suchdatenbank
 
                 if (inrow.Length != 2)
                 {
+                    FileStreamA.Close();
                     MessageBox.Show("File 'datasearch' not valid (not 2 fields per row).");
                     return true;
                 }
@@ -375,6 +380,7 @@ namespace Jakob_Lorber_Suchdatenbank
                 }
                 catch
                 {
+                    FileStreamA.Close();
                     MessageBox.Show("File 'datasearch' not valid.");
                     return true;
                 }
